@@ -78,6 +78,11 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponents<T>()
+		{
+			return components.OfType<T>().ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = new T();
@@ -195,7 +200,10 @@ namespace UnityEngine
 			return -1;
 		}
 
-		/// <summary>Destroys the loaded scene's objects, builds the scene asked for and wakes it.</summary>
+		/// <summary>
+		/// Destroys the loaded scene's objects, builds the scene asked for, wakes it and starts it, as
+		/// Unity does before the new scene's first Update.
+		/// </summary>
 		public static void LoadScene(int index)
 		{
 			Unload();
@@ -205,6 +213,7 @@ namespace UnityEngine
 			scenes[index].Value();
 			building = false;
 			AwakeActive();
+			Each("Start");
 		}
 
 		static void Unload()
