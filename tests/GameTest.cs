@@ -78,15 +78,20 @@ public abstract class GameTest
 	}
 
 	/// <summary>
-	/// Puts the player at that place: rivals 1 to place-1 finish a lap, the others pass one
-	/// checkpoint, and the player passes two.
+	/// Puts the player at that place. Level5 counts the player ahead with fewer checkpoints: the
+	/// player passes one and 5-place rivals pass two. Elsewhere rivals 1 to place-1 finish a lap,
+	/// the others pass one checkpoint, and the player passes two.
 	/// </summary>
 	protected static void PlaceAt(int place)
 	{
+		bool inverted = StoreManager.LoadedLevel == "Level5";
+		if (inverted)
+			Run("enter PlayerCar CheckPoint1");
 		for (int i = 1; i <= 4; i++)
-			for (int c = 1; c <= (i < place ? 3 : 1); c++)
+			for (int c = 1; c <= (inverted ? (i <= 5 - place ? 2 : 0) : i < place ? 3 : 1); c++)
 				Run("enter OpponentBike" + i + " CheckPoint" + c);
-		Run("enter PlayerCar CheckPoint1", "enter PlayerCar CheckPoint2");
+		if (!inverted)
+			Run("enter PlayerCar CheckPoint1", "enter PlayerCar CheckPoint2");
 	}
 
 	/// <summary>The player crosses the level's finish: on Level1 and Level2 it opens after 30 s.</summary>

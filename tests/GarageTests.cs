@@ -11,7 +11,9 @@ public class GarageTests : GameTest
 		Run("Manager StoreButton", "wait 0.02");
 	}
 
-	static void ShowsVehicle(int item, bool owned, string price, float speed)
+	static readonly float[][] bars = { new[] { 0.5f, 0.3f, 0.4f, 0.2f }, new[] { 0.7f, 0.5f, 0.4f, 0.6f }, new[] { 0.9f, 0.7f, 0.6f, 0.7f } };
+
+	static void ShowsVehicle(int item, bool owned, string price)
 	{
 		Assert.Equal(item, StoreManager.currentItem);
 		Assert.Equal(new[] { item == 0, item == 1, item == 2 }, Active("Bike1", "Bike2", "Bike3"));
@@ -19,7 +21,7 @@ public class GarageTests : GameTest
 		Assert.Equal(new[] { !owned, owned }, Active("BuyButton", "PlayButton"));
 		Assert.Equal(owned ? 0 : 1, Get<CanvasGroup>("PriceImage").alpha);
 		Assert.Equal(price, Get<Text>("Price").text);
-		Assert.Equal(speed, Get<Image>("Speed").fillAmount);
+		Assert.Equal(bars[item], new[] { "Speed", "Accel", "Power", "Handling" }.Select(b => Get<Image>(b).fillAmount));
 	}
 
 	[Fact]
@@ -33,8 +35,7 @@ public class GarageTests : GameTest
 		Assert.Equal(new[] { true, true, false }, Get<StoreManager>("StoreManager").LevelButtons.Take(3).Select(b => b.interactable));
 		Assert.True(Get<AudioSource>("StoreManager").enabled);
 		Assert.False(Get<AudioSource>("MusicController").enabled);
-		ShowsVehicle(0, true, "", 0.5f);
-		Assert.Equal(new[] { 0.3f, 0.4f, 0.2f }, new[] { Get<Image>("Accel").fillAmount, Get<Image>("Power").fillAmount, Get<Image>("Handling").fillAmount });
+		ShowsVehicle(0, true, "");
 	}
 
 	[Fact]
@@ -55,13 +56,15 @@ public class GarageTests : GameTest
 		PlayerPrefs.SetString("items_2", "Sold");
 		Garage(0);
 		Run("StoreManager NextButton");
-		ShowsVehicle(1, false, "1000$", 0.7f);
+		ShowsVehicle(1, false, "1000$");
 		Run("StoreManager NextButton");
-		ShowsVehicle(2, true, "", 0.9f);
+		ShowsVehicle(2, true, "");
 		Run("StoreManager NextButton");
-		ShowsVehicle(2, true, "", 0.9f);
-		Run("StoreManager PreviousButton", "StoreManager PreviousButton", "StoreManager PreviousButton");
-		ShowsVehicle(0, true, "", 0.5f);
+		ShowsVehicle(2, true, "");
+		Run("StoreManager PreviousButton");
+		ShowsVehicle(1, false, "1000$");
+		Run("StoreManager PreviousButton", "StoreManager PreviousButton");
+		ShowsVehicle(0, true, "");
 	}
 
 	[Theory]

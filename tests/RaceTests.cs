@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -77,30 +78,19 @@ public class RaceTests : GameTest
 		Assert.Equal("200", Text("overtakesText"));
 	}
 
-	[Theory]
-	[InlineData(5, "1/5")]
-	[InlineData(4, "5/5")]
-	public void LevelFiveCountsThePlayerAheadWithFewerCheckpoints(int level, string place)
+	/// <summary>Every place on every level: 1st clears all eight, 2nd up to Level6, 3rd up to Level4, 4th up to Level2.</summary>
+	public static IEnumerable<object[]> Places()
 	{
-		Race(level);
-		Run("enter PlayerCar CheckPoint1");
-		for (int i = 1; i <= 4; i++)
-			Run("enter OpponentBike" + i + " CheckPoint1", "enter OpponentBike" + i + " CheckPoint2");
-		Assert.Equal(place, Text("PositionText"));
+		int[] lastCleared = { 8, 6, 4, 2, 0 };
+		for (int place = 1; place <= 5; place++)
+			for (int level = 1; level <= 8; level++)
+				yield return new object[] { place, level, level <= lastCleared[place - 1] };
 	}
 
 	[Theory]
-	[InlineData(1, 8, true)]
-	[InlineData(2, 6, true)]
-	[InlineData(2, 7, false)]
-	[InlineData(3, 4, true)]
-	[InlineData(3, 6, false)]
-	[InlineData(4, 2, true)]
-	[InlineData(4, 3, false)]
-	[InlineData(5, 1, false)]
+	[MemberData(nameof(Places))]
 	public void RaceEndSettlesByPlaceAndLevel(int place, int level, bool cleared)
 	{
-		PlayerPrefs.SetInt("UserEarnedCash", 50);
 		Race(level);
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("UserEarnedCash", 50);
