@@ -238,6 +238,7 @@ namespace UnityEngine
 			QualitySettings.level = QualitySettings.names.Length / 2;
 			AndroidJavaObject.installedPackages.Clear();
 			keysPressed.Clear();
+			keysDown.Clear();
 			pendingLoad = -1;
 			quit = false;
 		}
