@@ -103,7 +103,7 @@ public static class Host
 
 	static void ShowObject(string name)
 	{
-		GameObject o = Engine.objects.FirstOrDefault(x => x.name == name);
+		GameObject o = GameObject.Find(name) ?? Engine.objects.FirstOrDefault(x => x.name == name);
 		if (o == null)
 			throw new ArgumentException("no object " + name);
 		Console.WriteLine(name + (o.activeInHierarchy ? " active" : o.activeSelf ? " inactive (a parent is inactive)" : " inactive"));
