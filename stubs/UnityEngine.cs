@@ -243,11 +243,10 @@ namespace UnityEngine
 			quit = false;
 		}
 
-		/// <summary>The behaviours on active objects, enabled or all.</summary>
-		static List<MonoBehaviour> Behaviours(bool enabledOnly)
+		/// <summary>The behaviours on active objects, as they are now.</summary>
+		static List<MonoBehaviour> Behaviours()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>())
-				.Where(b => !enabledOnly || b.enabled).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		/// <summary>Awake for each behaviour whose object is active for the first time.</summary>
@@ -255,7 +254,7 @@ namespace UnityEngine
 		{
 			if (building)
 				return;
-			foreach (MonoBehaviour b in Behaviours(false))
+			foreach (MonoBehaviour b in Behaviours())
 				if (!b.awoken && b.gameObject.activeInHierarchy)
 				{
 					b.awoken = true;
@@ -265,7 +264,7 @@ namespace UnityEngine
 
 		static void Each(string message)
 		{
-			foreach (MonoBehaviour b in Behaviours(true))
+			foreach (MonoBehaviour b in Behaviours())
 				if (!b.destroyed && b.enabled && b.gameObject.activeInHierarchy && (message != "Start" || !b.started))
 				{
 					if (message == "Start")
