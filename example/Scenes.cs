@@ -181,6 +181,7 @@ public static class Scenes
 		player.AddComponent<PlayerScript>();
 		player.AddComponent<controls>();
 		BikeControl bike = player.AddComponent<BikeControl>();
+		player.AddComponent<PlayerCarExtraEffects>();
 		bike.bikeSounds.IdleEngine = Make<AudioSource>("IdleEngine", player);
 		bike.bikeSounds.LowEngine = Make<AudioSource>("LowEngine", player);
 		bike.bikeSounds.HighEngine = Make<AudioSource>("HighEngine", player);
