@@ -36,7 +36,7 @@ public class RaceManager : MonoBehaviour
     /// only changes when a flag flips, so a pass is counted once rather than every frame the player
     /// stays ahead.
     /// </summary>
-    private bool[] opponentLogicBool = new bool[] { true, true, true, true };
+    private bool[] opponentLogicBool = new bool[] { false, false, false, false };
 
     /// <summary>
     /// Starts at 5, last of five racers (four rivals plus the player). It stays between 1 and
@@ -120,9 +120,8 @@ public class RaceManager : MonoBehaviour
                 {
                     if (opponentLogicBool[i] == false)
                     {
-                        // The flags start true, so a rival that leads from the start first flips
-                        // its flag without moving the place, which is already capped at 5. Only a
-                        // later pass of that rival lowers it.
+                        // The flags start false, matching the starting place of 5, so the first
+                        // time the player gets ahead of a rival the place drops by one.
                         if (position > 1)
                         {
                             // Only gains add to overtakes, and losing a place never takes one

@@ -302,6 +302,7 @@ public class StoreManager : MonoBehaviour {
         if (PlayerPrefs.GetInt("UserEarnedCash") >= itemsPrice[currentItem]) 
         {
             // Detucting Cash from user
+            PriceImage.GetComponent<CanvasGroup>().alpha = 0;
             price.text = string.Empty;
             PlayerPrefs.SetInt("UserEarnedCash", PlayerPrefs.GetInt("UserEarnedCash") - itemsPrice[currentItem]);
             PlayerPrefs.SetString("items_" + currentItem, "Sold");

@@ -213,6 +213,9 @@ public class UIController : MonoBehaviour
 
 					QuitPanel.SetActive(false);
 					MainMenuPanel.SetActive(true);
+					AdsManager.Instance.hideBanner();
+					AdsManager.Instance.hideLargeNativeAd();
+					isAds = false;
 				}
 				//if setting panel is active then close it and make main menu panel active
 				else if (SettingPanel != null && SettingPanel.activeInHierarchy)

@@ -26,9 +26,9 @@ public class controls : MonoBehaviour {
 		// Resets only when the cooldown is 0. A reset then blocks further resets for 2 seconds.
 		if(restTime == 0){
 			playerVehcile.GetComponent<Rigidbody>().AddForce(Vector3.up * 500000);
-			// Keeps only the yaw of this object and zeroes pitch and roll, which puts the bike
+			// Keeps only the bike's yaw and zeroes pitch and roll, which puts the bike
 			// upright.
-			playerVehcile.GetComponent<Rigidbody>().MoveRotation(Quaternion.Euler(0, transform.eulerAngles.y, 0));
+			playerVehcile.GetComponent<Rigidbody>().MoveRotation(Quaternion.Euler(0, playerVehcile.transform.eulerAngles.y, 0));
 			restTime = 2;
 		}
 	}

@@ -51,6 +51,15 @@ public class MainMenuTests : GameTest
 		Assert.Equal(new[] { true, false }, Active("MainMenuPanel", "QuitPanel"));
 		Assert.False(Ads.bannerShown);
 		Assert.False(Ads.nativeAds["large"].shown);
+
+		// A main menu without a setting panel closes the quit panel's ads the same way.
+		Get<UIController>("Manager").SettingPanel = null;
+		Run("key Escape", "key Escape");
+		Assert.Equal(new[] { true, false }, Active("MainMenuPanel", "QuitPanel"));
+		Assert.False(Ads.bannerShown);
+		Assert.False(Ads.nativeAds["large"].shown);
+		Run("Manager options");
+		Assert.True(Ads.bannerShown);
 	}
 
 	[Theory]

@@ -47,17 +47,19 @@ public class RaceTests : GameTest
 	public void PlaceFollowsCheckpointsAndLaps()
 	{
 		Race(3);
+		Run("wait 1");
+		Assert.Equal("5/5", Text("PositionText"));
 		Run("enter PlayerCar CheckPoint1");
-		Assert.Equal("5/5", Text("PositionText"));
+		Assert.Equal("1/5", Text("PositionText"));
 		Run("enter OpponentBike1 CheckPoint1", "enter OpponentBike1 CheckPoint2");
-		Assert.Equal("5/5", Text("PositionText"));
+		Assert.Equal("2/5", Text("PositionText"));
 		Run("enter PlayerCar CheckPoint2");
-		Assert.Equal("5/5", Text("PositionText"));
+		Assert.Equal("2/5", Text("PositionText"));
 		Run("enter PlayerCar CheckPoint3");
-		Assert.Equal("4/5", Text("PositionText"));
+		Assert.Equal("1/5", Text("PositionText"));
 		Assert.Equal("1", Text("CurrentLapText"));
 		Run("wait 1");
-		Assert.Equal("4/5", Text("PositionText"));
+		Assert.Equal("1/5", Text("PositionText"));
 	}
 
 	[Fact]
@@ -65,17 +67,17 @@ public class RaceTests : GameTest
 	{
 		Race(3);
 		Run("enter OpponentBike1 CheckPoint1", "enter PlayerCar CheckPoint1");
-		Assert.Equal("5/5", Text("PositionText"));
+		Assert.Equal("2/5", Text("PositionText"));
 		Run("enter PlayerCar CheckPoint2", "wait 1");
-		Assert.Equal("4/5", Text("PositionText"));
+		Assert.Equal("1/5", Text("PositionText"));
 		Run("enter OpponentBike1 CheckPoint2", "enter OpponentBike1 CheckPoint3");
-		Assert.Equal("5/5", Text("PositionText"));
+		Assert.Equal("2/5", Text("PositionText"));
 		Run("enter PlayerCar CheckPoint3");
-		Assert.Equal("5/5", Text("PositionText"));
+		Assert.Equal("2/5", Text("PositionText"));
 		Run("enter PlayerCar CheckPoint1");
-		Assert.Equal("4/5", Text("PositionText"));
+		Assert.Equal("1/5", Text("PositionText"));
 		Finish();
-		Assert.Equal("200", Text("overtakesText"));
+		Assert.Equal("500", Text("overtakesText"));
 	}
 
 	/// <summary>Every place on every level: 1st clears all eight, 2nd up to Level6, 3rd up to Level4, 4th up to Level2.</summary>
