@@ -18,7 +18,7 @@ public class RaceManager : MonoBehaviour
     /// Found by name in Start. An object called "PlayerCar" must exist in the scene, or every
     /// LateUpdate comparison fails.
     /// </summary>
-    GameObject playerVehcile;
+    GameObject playerVehicle;
     public int totalCheckPoints;
     public Text positionText, currentLapText, totalLapText;
     public int totalLaps = 1;
@@ -56,7 +56,7 @@ public class RaceManager : MonoBehaviour
         }
         
         // This lookup must come before the level loop, which moves this object.
-        playerVehcile = GameObject.Find("PlayerCar");
+        playerVehicle = GameObject.Find("PlayerCar");
         
         // Level n uses LEVEL[n] and Playerpositions[n], so both arrays need at least nine entries
         // and index 0 is never read.
@@ -65,8 +65,8 @@ public class RaceManager : MonoBehaviour
             if(StoreManager.LoadedLevel=="Level"+i)
             {
                 LEVEL[i].SetActive(true);
-                playerVehcile.transform.position = Playerpositions[i].transform.position;
-                playerVehcile.transform.rotation = Playerpositions[i].transform.rotation;
+                playerVehicle.transform.position = Playerpositions[i].transform.position;
+                playerVehicle.transform.rotation = Playerpositions[i].transform.rotation;
             }
         }
         // This replaces whatever array was set in the inspector. The count of 4 must match the
@@ -116,7 +116,7 @@ public class RaceManager : MonoBehaviour
             {
                 // Equal lap and equal checkpoint match neither branch, so the flag and the place
                 // are left as they were.
-                if ((playerVehcile.GetComponent<PlayerScript>().playerCheckPoint > opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehcile.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehcile.GetComponent<PlayerScript>().playerLap > opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
+                if ((playerVehicle.GetComponent<PlayerScript>().playerCheckPoint > opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehicle.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehicle.GetComponent<PlayerScript>().playerLap > opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
                 {
                     if (opponentLogicBool[i] == false)
                     {
@@ -133,7 +133,7 @@ public class RaceManager : MonoBehaviour
                     }
 
                 }
-                else if ((playerVehcile.GetComponent<PlayerScript>().playerCheckPoint < opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehcile.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehcile.GetComponent<PlayerScript>().playerLap < opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
+                else if ((playerVehicle.GetComponent<PlayerScript>().playerCheckPoint < opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehicle.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehicle.GetComponent<PlayerScript>().playerLap < opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
                 {
                     if (opponentLogicBool[i] == true)
                     {
@@ -153,7 +153,7 @@ public class RaceManager : MonoBehaviour
             {
                 // This mirrors the branch above with every comparison reversed. Equal values still
                 // leave the state unchanged.
-                if ((playerVehcile.GetComponent<PlayerScript>().playerCheckPoint < opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehcile.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehcile.GetComponent<PlayerScript>().playerLap < opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
+                if ((playerVehicle.GetComponent<PlayerScript>().playerCheckPoint < opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehicle.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehicle.GetComponent<PlayerScript>().playerLap < opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
                 {
                     if (opponentLogicBool[i] == false)
                     {
@@ -165,7 +165,7 @@ public class RaceManager : MonoBehaviour
                     }
 
                 }
-                else if ((playerVehcile.GetComponent<PlayerScript>().playerCheckPoint > opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehcile.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehcile.GetComponent<PlayerScript>().playerLap > opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
+                else if ((playerVehicle.GetComponent<PlayerScript>().playerCheckPoint > opponentVehicles[i].GetComponent<OpponentScript>().opponentCheckPoint && playerVehicle.GetComponent<PlayerScript>().playerLap == opponentVehicles[i].GetComponent<OpponentScript>().opponentLap) || playerVehicle.GetComponent<PlayerScript>().playerLap > opponentVehicles[i].GetComponent<OpponentScript>().opponentLap)
                 {
                     if (opponentLogicBool[i] == true)
                     {

@@ -7,11 +7,11 @@ public class controls : MonoBehaviour {
 	private Rigidbody myRigidbody;
 	private float restTime;
 	
-	private GameObject playerVehcile;
+	private GameObject playerVehicle;
 
 	void Start () {
 		// Finds the bike by name. An object named PlayerCar must exist when Start runs.
-		playerVehcile = GameObject.Find ("PlayerCar");
+		playerVehicle = GameObject.Find ("PlayerCar");
 	}
 
 	void Update () {
@@ -25,10 +25,10 @@ public class controls : MonoBehaviour {
 	public void RestBike(){
 		// Resets only when the cooldown is 0. A reset then blocks further resets for 2 seconds.
 		if(restTime == 0){
-			playerVehcile.GetComponent<Rigidbody>().AddForce(Vector3.up * 500000);
+			playerVehicle.GetComponent<Rigidbody>().AddForce(Vector3.up * 500000);
 			// Keeps only the bike's yaw and zeroes pitch and roll, which puts the bike
 			// upright.
-			playerVehcile.GetComponent<Rigidbody>().MoveRotation(Quaternion.Euler(0, playerVehcile.transform.eulerAngles.y, 0));
+			playerVehicle.GetComponent<Rigidbody>().MoveRotation(Quaternion.Euler(0, playerVehicle.transform.eulerAngles.y, 0));
 			restTime = 2;
 		}
 	}
