@@ -45,9 +45,9 @@ public class controls : MonoBehaviour {
 		
 		BikeControl.instance.steerAmount =amount;
 	}
-	public void BikeHandBrake(bool HBrakeing){
-		print(HBrakeing+"   Brake");
-		BikeControl.instance.brake =HBrakeing;
+	public void BikeHandBrake(bool handBraking){
+		print(handBraking+"   Brake");
+		BikeControl.instance.brake =handBraking;
 	}
 	public void BikeShift(bool Shifting){
 		BikeControl.instance.shift =Shifting;
