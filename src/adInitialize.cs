@@ -136,8 +136,7 @@ public class adInitialize: MonoBehaviour
 	}
 	public void playStoreInstalled()
 	{
-		bool han = IsAppInstalled("com.android.vending");
-		stateText.text = han + ": found";
+		stateText.text = IsAppInstalled("com.android.vending") + ": found";
 	}
 	/// <summary>
 	/// Checks whether a package is installed by asking the Android PackageManager for a launch
@@ -146,9 +145,9 @@ public class adInitialize: MonoBehaviour
 	/// </summary>
 	public bool IsAppInstalled (string bundleID)
 	{
-		AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-		AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+		AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
 		Debug.Log(" ********LaunchOtherApp ");
 		AndroidJavaObject launchIntent = null; 
 		
