@@ -39,7 +39,6 @@ public class StoreManager : MonoBehaviour {
     public static string LoadedLevel;
     public UnityEngine.UI.Button[]LevelButtons;
     public GameObject PriceImage;
-    int item;
     public GameObject[] LevelLock;
     /// <summary>
     /// True while a banner and native ad are meant to be on screen. It guards against requesting
@@ -140,23 +139,21 @@ public class StoreManager : MonoBehaviour {
 
         // Stat bars are set for the first three vehicles only. Any later index keeps the bars from
         // the last of those three shown.
-        item = System.Convert.ToInt16(currentItem);
-        
-        if (item == 0)
+        if (currentItem == 0)
         {
             speed.fillAmount = 0.5f;
             Accel.fillAmount = 0.3f;
             power.fillAmount = 0.4f;
             handling.fillAmount = 0.2f;
         }
-        if (item == 1)
+        if (currentItem == 1)
         {
             speed.fillAmount = 0.7f;
             Accel.fillAmount = 0.5f;
             power.fillAmount = 0.4f;
             handling.fillAmount = 0.6f;
         }
-        if (item == 2)
+        if (currentItem == 2)
         {
             speed.fillAmount = 0.9f;
             Accel.fillAmount = 0.7f;
